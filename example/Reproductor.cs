@@ -186,7 +186,7 @@ public class Reproductor
         }
         foreach (Image imagen in componentes.OfType<Image>())
         {
-            pantalla.AppendLine("Imagen " + imagen.name + ": " + imagen.fillAmount.ToString("0.###", CultureInfo.InvariantCulture));
+            pantalla.AppendLine("Imagen " + imagen.name + ": " + imagen.fillAmount.ToString(CultureInfo.InvariantCulture));
         }
         return pantalla.ToString().TrimEnd();
     }

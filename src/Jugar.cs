@@ -125,15 +125,14 @@ public class Jugar : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Compares an accumulated float for exact equality, so this win and loss check runs only
-        // on a frame where tiempo is exactly 10.
-        if (tiempo == 10)
+        // From 10 s on, every frame checks for a win and a loss.
+        if (tiempo >= 10)
         {
-            if (CartaI[CartaButon1] <= 0 && CartaD[CartaButon2] <= 0)
+            if (CartaI[CartaButon1 * 3] <= 0 && CartaD[CartaButon2 * 3] <= 0)
             {
                 Perder.SetActive(true);
             }
-            if (EnemigoI[System.Convert.ToInt32(random2)] <= 0 && EnemigoD[System.Convert.ToInt32(random)] <= 0)
+            if (EnemigoI[(int)random * 3] <= 0 && EnemigoD[(int)random2 * 3] <= 0)
             {
                 Ganar.SetActive(true);
             }
@@ -152,10 +151,10 @@ public class Jugar : MonoBehaviour
             InicioPartida = true;
             IniciarPartida();
         }
-        // After four seconds the bot picks again on every frame, which rewrites the enemy health
-        // values each time.
-        if (tiempo > 4)
+        // After four seconds the bot picks its two cards, once.
+        if (tiempo > 4 && !iniciarEnemigo)
         {
+            iniciarEnemigo = true;
             BotEnemigo();
 
         }
@@ -172,27 +171,27 @@ public class Jugar : MonoBehaviour
                     break;
 
                 case 1:
-                    VidaCarta1.fillAmount = CartaI[1] / DVidaMax;
+                    VidaCarta1.fillAmount = CartaI[3] / DVidaMax;
                     break;
 
                 case 2:
-                    VidaCarta1.fillAmount = CartaI[2] / GVidaMax;
+                    VidaCarta1.fillAmount = CartaI[6] / GVidaMax;
                     break;
 
                 case 3:
-                    VidaCarta1.fillAmount = CartaI[3] / EVidaMax;
+                    VidaCarta1.fillAmount = CartaI[9] / EVidaMax;
                     break;
 
                 case 4:
-                    VidaCarta1.fillAmount = CartaI[4] / BVidaMax;
+                    VidaCarta1.fillAmount = CartaI[12] / BVidaMax;
                     break;
 
                 case 5:
-                    VidaCarta1.fillAmount = CartaI[5] / MVidaMax;
+                    VidaCarta1.fillAmount = CartaI[15] / MVidaMax;
                     break;
 
                 case 6:
-                    VidaCarta1.fillAmount = CartaI[6] / PVidaMax;
+                    VidaCarta1.fillAmount = CartaI[18] / PVidaMax;
                     break;
                 default:
 
@@ -205,27 +204,27 @@ public class Jugar : MonoBehaviour
                     break;
 
                 case 1:
-                    VidaCarta2.fillAmount = CartaD[1] / DVidaMax;
+                    VidaCarta2.fillAmount = CartaD[3] / DVidaMax;
                     break;
 
                 case 2:
-                    VidaCarta2.fillAmount = CartaD[2] / GVidaMax;
+                    VidaCarta2.fillAmount = CartaD[6] / GVidaMax;
                     break;
 
                 case 3:
-                    VidaCarta2.fillAmount = CartaD[3] / EVidaMax;
+                    VidaCarta2.fillAmount = CartaD[9] / EVidaMax;
                     break;
 
                 case 4:
-                    VidaCarta2.fillAmount = CartaD[4] / BVidaMax;
+                    VidaCarta2.fillAmount = CartaD[12] / BVidaMax;
                     break;
 
                 case 5:
-                    VidaCarta2.fillAmount = CartaD[5] / MVidaMax;
+                    VidaCarta2.fillAmount = CartaD[15] / MVidaMax;
                     break;
 
                 case 6:
-                    VidaCarta2.fillAmount = CartaD[6] / PVidaMax;
+                    VidaCarta2.fillAmount = CartaD[18] / PVidaMax;
                     break;
                 default:
 
@@ -236,25 +235,25 @@ public class Jugar : MonoBehaviour
             switch (random2)
             {
                 case 0:
-                    EVidaCarta2.fillAmount = EnemigoI[0] / RVidaMax;
+                    EVidaCarta2.fillAmount = EnemigoD[0] / RVidaMax;
                     break;
                 case 1:
-                    EVidaCarta2.fillAmount = EnemigoI[1] / DVidaMax;
+                    EVidaCarta2.fillAmount = EnemigoD[3] / DVidaMax;
                     break;
                 case 2:
-                    EVidaCarta2.fillAmount = EnemigoI[2] / GVidaMax;
+                    EVidaCarta2.fillAmount = EnemigoD[6] / EVidaMax;
                     break;
                 case 3:
-                    EVidaCarta2.fillAmount = EnemigoI[3] / EVidaMax;
+                    EVidaCarta2.fillAmount = EnemigoD[9] / BVidaMax;
                     break;
                 case 4:
-                    EVidaCarta2.fillAmount = EnemigoI[4] / BVidaMax;
+                    EVidaCarta2.fillAmount = EnemigoD[12] / MVidaMax;
                     break;
                 case 5:
-                    EVidaCarta2.fillAmount = EnemigoI[5] / MVidaMax;
+                    EVidaCarta2.fillAmount = EnemigoD[15] / PVidaMax;
                     break;
                 case 6:
-                    EVidaCarta2.fillAmount = EnemigoI[6] / PVidaMax;
+                    EVidaCarta2.fillAmount = EnemigoD[18] / GVidaMax;
                     break;
                 case 7:
                     EVidaCarta1.fillAmount = EnemigoI[6] / PVidaMax;
@@ -263,34 +262,34 @@ public class Jugar : MonoBehaviour
 
                     break;
             }
-            switch (random)
+            switch ((int)random)
             {
                 case 0:
                     EVidaCarta1.fillAmount = EnemigoI[0] / RVidaMax;
                     break;
 
                 case 1:
-                    EVidaCarta1.fillAmount = EnemigoI[1] / DVidaMax;
+                    EVidaCarta1.fillAmount = EnemigoI[3] / DVidaMax;
                     break;
 
                 case 2:
-                    EVidaCarta1.fillAmount = EnemigoI[2] / GVidaMax;
+                    EVidaCarta1.fillAmount = EnemigoI[6] / EVidaMax;
                     break;
 
                 case 3:
-                    EVidaCarta1.fillAmount = EnemigoI[3] / EVidaMax;
+                    EVidaCarta1.fillAmount = EnemigoI[9] / BVidaMax;
                     break;
 
                 case 4:
-                    EVidaCarta1.fillAmount = EnemigoI[4] / BVidaMax;
+                    EVidaCarta1.fillAmount = EnemigoI[12] / MVidaMax;
                     break;
 
                 case 5:
-                    EVidaCarta1.fillAmount = EnemigoI[5] / MVidaMax;
+                    EVidaCarta1.fillAmount = EnemigoI[15] / PVidaMax;
                     break;
 
                 case 6:
-                    EVidaCarta1.fillAmount = EnemigoI[6] / PVidaMax;
+                    EVidaCarta1.fillAmount = EnemigoI[18] / GVidaMax;
                     break;
                 case 7:
                     EVidaCarta1.fillAmount = EnemigoI[6] / PVidaMax;
@@ -454,7 +453,7 @@ public class Jugar : MonoBehaviour
         {
             IMinion.SetActive(true);
             CartaButon1 = 5;
-            CartaI[15] = 250;
+            CartaI[15] = 300;
             CartaI[16] = 50;
             CartaI[17] = 2;
         }
@@ -463,7 +462,7 @@ public class Jugar : MonoBehaviour
             DMinion.SetActive(true);
 
             CartaButon2 = 5;
-            CartaD[15] = 250;
+            CartaD[15] = 300;
             CartaD[16] = 50;
             CartaD[17] = 2;
 
@@ -478,7 +477,7 @@ public class Jugar : MonoBehaviour
             IMosquetero.SetActive(true);
 
             CartaButon1 = 6;
-            CartaI[18] = 300;
+            CartaI[18] = 250;
             CartaI[19] = 60;
             CartaI[20] = 2;
         }
@@ -487,7 +486,7 @@ public class Jugar : MonoBehaviour
             DMosquetero.SetActive(true);
 
             CartaButon2 = 6;
-            CartaD[18] = 300;
+            CartaD[18] = 250;
             CartaD[19] = 60;
             CartaD[20] = 2;
         }
@@ -557,7 +556,7 @@ public class Jugar : MonoBehaviour
         else if (random >= 3 && random < 4)
         {
             EIBoloBolero.SetActive(true);
-            EnemigoI[9] = 800;
+            EnemigoI[9] = 900;
             EnemigoI[10] = 200;
             EnemigoI[11] = 1;
         }
@@ -626,7 +625,7 @@ public class Jugar : MonoBehaviour
         else if (random2 >= 3 && random2 < 4)
         {
             EDBoloBolero.SetActive(true);
-            EnemigoD[9] = 800;
+            EnemigoD[9] = 900;
             EnemigoD[10] = 200;
             EnemigoD[11] = 1;
         }
@@ -671,10 +670,10 @@ public class Jugar : MonoBehaviour
         
         // The +1 and +2 offsets read the damage and multiplier entries that follow a health entry
         // in its three-index block.
-        CartaI[CartaButon1] -= EnemigoI[EnemigoIzquierda +1] * EnemigoI[EnemigoIzquierda + 2] * Time.deltaTime;
-        CartaD[CartaButon2] -= EnemigoD[EnemigoDerecha + 1] * EnemigoD[EnemigoDerecha + 2] * Time.deltaTime;
-        EnemigoI[System.Convert.ToInt32(random2)] -= CartaI[CartaButon1 +1] * CartaI[CartaButon1 + 2] * Time.deltaTime;
-        EnemigoD[System.Convert.ToInt32(random)] -= CartaD[CartaButon2 +1] * CartaD[CartaButon2 + 2] * Time.deltaTime;
+        CartaI[CartaButon1 * 3] -= EnemigoI[(int)random * 3 + 1] * EnemigoI[(int)random * 3 + 2] * Time.deltaTime;
+        CartaD[CartaButon2 * 3] -= EnemigoD[(int)random2 * 3 + 1] * EnemigoD[(int)random2 * 3 + 2] * Time.deltaTime;
+        EnemigoI[(int)random * 3] -= CartaI[CartaButon1 * 3 + 1] * CartaI[CartaButon1 * 3 + 2] * Time.deltaTime;
+        EnemigoD[(int)random2 * 3] -= CartaD[CartaButon2 * 3 + 1] * CartaD[CartaButon2 * 3 + 2] * Time.deltaTime;
     }
 
     /// <summary>
