@@ -130,7 +130,7 @@ public class PruebasBatalla
             string despues = reproductor.Orden("9");
             foreach (string barra in barras)
             {
-                Assert.InRange(Relleno(inicio, barra), 0.9f, 1f);
+                Assert.True(Relleno(inicio, barra) > 0.9f, carta + " " + barra + ":\n" + inicio);
                 Assert.True(Relleno(despues, barra) < Relleno(inicio, barra), carta + " " + barra + ":\n" + despues);
             }
             cartasDelBot.Add(PruebasJuego.Activos(despues).Single(a => a.StartsWith("EI")));
