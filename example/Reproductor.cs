@@ -114,7 +114,7 @@ public class Reproductor
     /// One frame: Start once on each new script, then Update on every script; a scene asked for
     /// with LoadScene replaces the current one at the end of the frame.
     /// </summary>
-    public void Fotograma()
+    void Fotograma()
     {
         foreach (MonoBehaviour script in Scripts.Where(script => iniciados.Add(script)))
         {
@@ -137,7 +137,7 @@ public class Reproductor
     /// Presses a button: calls the public method of that name on a script of the current scene,
     /// then runs one frame. Returns false when no script of the scene has it.
     /// </summary>
-    public bool Pulsar(string boton)
+    bool Pulsar(string boton)
     {
         foreach (MonoBehaviour script in Scripts)
         {

@@ -79,9 +79,12 @@ public class PruebasJuego
         {
             bool presentes = i % 2 == 1;
             PlayerPrefs.DeleteAll();
-            foreach ((string clave, int numero) in Cartas.Values.Where(carta => presentes))
+            if (presentes)
             {
-                PlayerPrefs.SetInt(clave, 99);
+                foreach (string clave in Cartas.Values.Select(carta => carta.clave))
+                {
+                    PlayerPrefs.SetInt(clave, 99);
+                }
             }
 
             string[] activos = Activos(reproductor.Orden(abrir));

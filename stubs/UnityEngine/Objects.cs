@@ -16,10 +16,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            if (!KeptObjects.Contains(target))
-            {
-                KeptObjects.Add(target);
-            }
+            KeptObjects.Add(target);
         }
     }
 
