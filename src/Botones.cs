@@ -60,8 +60,8 @@ public class Botones : MonoBehaviour
         Canvas.SetActive(false);
         SobreEpico.SetActive(true);
 
-        // Float roll from 1 up to 76; each branch below owns a slice of that range, and a roll
-        // that falls in no slice reveals no card.
+        // Float roll from 1 up to 76; each branch below owns a slice of that range, so every roll
+        // reveals one card.
         float numero = Random.Range(1f, 76f);
         //Resplandeciente
         if (numero <= 5)
@@ -80,7 +80,7 @@ public class Botones : MonoBehaviour
             Debug.Log("Resplandeciente");
         }
         //GolemDeTierra
-        else if (numero > 6 && numero < 30)
+        else if (numero > 5 && numero < 30)
         {
 
 
@@ -92,7 +92,7 @@ public class Botones : MonoBehaviour
             Debug.Log("Golem");
         }
         //Dragon
-        else if (numero > 29 && numero < 55)
+        else if (numero > 29 && numero <= 56)
         {
 
 
@@ -126,7 +126,7 @@ public class Botones : MonoBehaviour
 
         }
         //Mosquetero
-        else if (numero > 66)
+        else if (numero >= 66)
         {
 
 

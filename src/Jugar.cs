@@ -302,7 +302,7 @@ public class Jugar : MonoBehaviour
 
         // Shows each owned card button by testing its saved key for the value that pack opening
         // stored for it.
-        if (PlayerPrefs.GetInt("Resplandeciente") == 0)
+        if (PlayerPrefs.GetInt("Resplandeciente", -1) == 0)
         {
             JResplandeciente.SetActive(true);
         }

@@ -17,8 +17,8 @@ public class Scripter : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A missing key reads as 0, so this card shows even before any pack has been opened.
-        if (PlayerPrefs.GetInt("Resplandeciente") == 0)
+        // A missing key reads as -1 here, as 0 is this card's own value.
+        if (PlayerPrefs.GetInt("Resplandeciente", -1) == 0)
         {
             MResplandeciente.SetActive(true);
         }

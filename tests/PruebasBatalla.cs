@@ -42,7 +42,7 @@ public class PruebasBatalla
         reproductor.Orden("Jugar");
 
         string[] activos = PruebasJuego.Activos(reproductor.Orden("Dragonn"));
-        Assert.Equal(new HashSet<string> { "JResplandeciente", "JDragon", "JMosquetero" }, activos.Where(a => a.StartsWith("J") && a != "Jugar").ToHashSet());
+        Assert.Equal(new HashSet<string> { "JDragon", "JMosquetero" }, activos.Where(a => a.StartsWith("J") && a != "Jugar").ToHashSet());
         Assert.DoesNotContain("IDragon", activos);
         Assert.DoesNotContain("Dragon", activos);
 

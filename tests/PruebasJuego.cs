@@ -70,7 +70,7 @@ public class PruebasJuego
     /// Opens a pack many times, half of them with every card key already present, and checks what
     /// must hold for every roll; returns the cards that were shown.
     /// </summary>
-    static HashSet<string> AbrirMuchas(string abrir, string salir, string sobre, int veces, int minimoDeCartas)
+    static HashSet<string> AbrirMuchas(string abrir, string salir, string sobre, int veces)
     {
         Reproductor reproductor = new Reproductor();
         reproductor.Orden("Sobres");
@@ -89,7 +89,7 @@ public class PruebasJuego
 
             string[] activos = Activos(reproductor.Orden(abrir));
             string[] cartas = activos.Where(Cartas.ContainsKey).ToArray();
-            Assert.InRange(cartas.Length, minimoDeCartas, 1);
+            Assert.Single(cartas);
             Assert.DoesNotContain("Canvas", activos);
             Assert.Contains(sobre, activos);
             foreach (KeyValuePair<string, (string clave, int numero)> carta in Cartas)
@@ -116,16 +116,16 @@ public class PruebasJuego
     }
 
     [Fact]
-    public void ElSobreEpicoMuestraComoMuchoUnaCartaYGuardaSuClave()
+    public void ElSobreEpicoMuestraUnaCartaYGuardaSuClave()
     {
-        HashSet<string> vistas = AbrirMuchas("AbrirSobreEpico", "SalirAbrirSobreEpico", "SobreEpico", 3000, 0);
+        HashSet<string> vistas = AbrirMuchas("AbrirSobreEpico", "SalirAbrirSobreEpico", "SobreEpico", 3000);
         Assert.Equal(Cartas.Keys.Where(carta => carta != "C_Eplendida").ToHashSet(), vistas);
     }
 
     [Fact]
     public void ElSobreLegendarioMuestraUnaCartaYGuardaSuClave()
     {
-        HashSet<string> vistas = AbrirMuchas("AbrirSobreLegendario", "SalirAbrirSobreLegendario", "SobreLegendario", 3000, 1);
+        HashSet<string> vistas = AbrirMuchas("AbrirSobreLegendario", "SalirAbrirSobreLegendario", "SobreLegendario", 3000);
         Assert.Equal(new HashSet<string> { "C_BoloBolero", "C_Eplendida", "C_Resplandeciente" }, vistas);
     }
 
@@ -140,12 +140,12 @@ public class PruebasJuego
         Reproductor reproductor = new Reproductor();
         reproductor.Orden("VerCartas");
         string[] activos = Activos(reproductor.Orden("1"));
-        Assert.Equal(new HashSet<string> { "MDragon", "MMinion", "MResplandeciente", "Mosquetero" }, activos.Where(a => a.StartsWith("M") && a != "Monedas").ToHashSet());
+        Assert.Equal(new HashSet<string> { "MDragon", "MMinion", "Mosquetero" }, activos.Where(a => a.StartsWith("M") && a != "Monedas").ToHashSet());
 
-        PlayerPrefs.SetInt("Resplandeciente", 3);
+        PlayerPrefs.SetInt("Resplandeciente", 0);
         reproductor.Orden("IrMenu");
         reproductor.Orden("VerCartas");
-        Assert.DoesNotContain("MResplandeciente", Activos(reproductor.Orden("1")));
+        Assert.Contains("MResplandeciente", Activos(reproductor.Orden("1")));
     }
 
     [Fact]

@@ -42,11 +42,11 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A missing key reads as 0, as in Unity.
+        /// A missing key reads as defaultValue, 0 unless given, as in Unity.
         /// </summary>
-        public static int GetInt(string key)
+        public static int GetInt(string key, int defaultValue = 0)
         {
-            return Values.TryGetValue(key, out int found) ? found : 0;
+            return Values.TryGetValue(key, out int found) ? found : defaultValue;
         }
 
         public static void SetInt(string key, int value)
